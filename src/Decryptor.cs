@@ -18,9 +18,9 @@ namespace NoteCrypto
     /// <param name="move">Флаг удаления исходного файла после завершения операции.</param>
     public static void DecryptFile (string cipherFile, string plainFile, string password, bool move)
     {
-      if(string.IsNullOrEmpty(cipherFile)) throw new Exception(string.Format(Resources.ERROR_DECRYPT_FILE_CIPHER_EMPTY, (int)ENERRORCODE.ErrorDecryptFileCipherEmpty));
-      if(!File.Exists(cipherFile)) throw new Exception(string.Format(Resources.ERROR_DECRYPT_FILE_CIPHER_NOTEXISTS, (int)ENERRORCODE.ErrorDecryptFileCipherNotExists, cipherFile));
-      if(string.IsNullOrEmpty(plainFile)) throw new Exception(string.Format(Resources.ERROR_DECRYPT_FILE_PLAIN_EMPTY, (int)ENERRORCODE.ErrorDecryptFilePlainEmpty));
+      if(string.IsNullOrEmpty(cipherFile)) throw new Exception(string.Format(Resources.ERROR_DECRYPT_FILE_CIPHER_EMPTY, (int)DECERRORCODE.ErrorDecryptFileCipherIsEmpty));
+      if(!File.Exists(cipherFile)) throw new Exception(string.Format(Resources.ERROR_DECRYPT_FILE_CIPHER_NOTEXISTS, (int)DECERRORCODE.ErrorDecryptFileCipherNotExists, cipherFile));
+      if(string.IsNullOrEmpty(plainFile)) throw new Exception(string.Format(Resources.ERROR_DECRYPT_FILE_PLAIN_EMPTY, (int)DECERRORCODE.ErrorDecryptFilePlainIsEmpty));
 
       checkPassword(password, false);
 
@@ -38,7 +38,7 @@ namespace NoteCrypto
       }
       catch(Exception ex)
       {
-        throw new Exception(string.Format(Resources.ERROR_DECRYPT_FILE_COMMON, (int)ENERRORCODE.ErrorDecryptFileCommon, ex.Message));
+        throw new Exception(string.Format(Resources.ERROR_DECRYPT_FILE_COMMON, (int)DECERRORCODE.ErrorDecryptFileCommon, ex.Message));
       }
     }
     /// <summary>
@@ -56,7 +56,7 @@ namespace NoteCrypto
     public static void DecryptFile (string cipherFile, string password)
     {
       if(Path.GetExtension(cipherFile).ToUpper() != Resources.EXT_CIPHER.ToUpper())
-        throw new Exception(string.Format(Resources.ERROR_DECRYPT_FILE_CIPHER_WRONGEXT, (int)ENERRORCODE.ErrorDecryptFileWrongExtension, Resources.EXT_CIPHER));
+        throw new Exception(string.Format(Resources.ERROR_DECRYPT_FILE_CIPHER_WRONGEXT, (int)DECERRORCODE.ErrorDecryptFileCipherWrongExtension, Resources.EXT_CIPHER));
       string plainFile = GetPlainName(cipherFile);
       DecryptFile(cipherFile, plainFile, password, true);
     }
@@ -145,7 +145,7 @@ namespace NoteCrypto
       {
         MatchCollection tokensCol = Regex.Matches(encryptedNote, Resources.SEPARATOR);
         if(tokensCol.Count != 3)
-          throw new Exception(string.Format(Resources.ERROR_DECRYPT_NOTE_FORMAT, (int)ENERRORCODE.ErrorDecryptNoteFormat));
+          throw new Exception(string.Format(Resources.ERROR_DECRYPT_NOTE_FORMAT, (int)DECERRORCODE.ErrorDecryptWrongFormat));
         hash = encryptedNote.Substring(tokensCol[0].Index + Resources.SEPARATOR.Length, tokensCol[1].Index - tokensCol[0].Index - Resources.SEPARATOR.Length);
       }
       catch
@@ -165,13 +165,13 @@ namespace NoteCrypto
     {
       string plain;
 
-      if(string.IsNullOrEmpty(encryptedNote)) throw new Exception(string.Format(Resources.ERROR_DECRYPT_NOTE_EMPTY, (int)ENERRORCODE.ErrorDecryptNoteEmpty));
+      if(string.IsNullOrEmpty(encryptedNote)) throw new Exception(string.Format(Resources.ERROR_DECRYPT_NOTE_EMPTY, (int)DECERRORCODE.ErrorDecryptNoteIsEmpty));
 
       checkPassword(password, false);
 
       MatchCollection tokensCol = Regex.Matches(encryptedNote, Resources.SEPARATOR);
       if(tokensCol.Count != 3)
-        throw new Exception(string.Format(Resources.ERROR_DECRYPT_NOTE_FORMAT, (int)ENERRORCODE.ErrorDecryptNoteFormat));
+        throw new Exception(string.Format(Resources.ERROR_DECRYPT_NOTE_FORMAT, (int)DECERRORCODE.ErrorDecryptWrongFormat));
       //Получение шифровки
       string cipher = encryptedNote.Substring(tokensCol[1].Index + Resources.SEPARATOR.Length, tokensCol[2].Index - tokensCol[1].Index - Resources.SEPARATOR.Length);
 
@@ -201,7 +201,7 @@ namespace NoteCrypto
     /// <returns>Исходная заметка.</returns>
     public static string Decrypt(string ciphertext, string password)
     {
-      if(string.IsNullOrEmpty(ciphertext)) throw new Exception(string.Format(Resources.ERROR_DECRYPT_CIPHER_EMPTY, (int)ENERRORCODE.ErrorDecryptCipherEmpty));
+      if(string.IsNullOrEmpty(ciphertext)) throw new Exception(string.Format(Resources.ERROR_DECRYPT_CIPHER_EMPTY, (int)DECERRORCODE.ErrorDecryptDataCipherIsEmpty));
 
       byte[] cipher = null;
       try
@@ -210,7 +210,7 @@ namespace NoteCrypto
       }
       catch
       {
-        throw new Exception(string.Format(Resources.ERROR_DECRYPT_BASE64, (int)ENERRORCODE.ErrorDecryptBase64));
+        throw new Exception(string.Format(Resources.ERROR_DECRYPT_BASE64, (int)DECERRORCODE.ErrorDecryptBase64Convert));
       }
 
       byte[] plain = internalDecrypt(cipher, password);
@@ -278,7 +278,7 @@ namespace NoteCrypto
 
     private static byte[] internalDecrypt(byte[] cipher, string password)
     {
-      if(cipher == null || cipher.Length == 0) throw new Exception(string.Format(Resources.ERROR_DECRYPT_CIPHER_EMPTY, (int)ENERRORCODE.ErrorDecryptCipherEmpty));
+      if(cipher == null || cipher.Length == 0) throw new Exception(string.Format(Resources.ERROR_DECRYPT_CIPHER_EMPTY, (int)DECERRORCODE.ErrorDecryptDataCipherIsEmpty));
 
       checkPassword(password, false);
 

@@ -22,11 +22,11 @@ namespace NoteCrypto
     public static void EncryptFile (string plainFile, string cipherFile, string password, bool move)
     {
       //Проверки
-      if(string.IsNullOrEmpty(plainFile)) throw new Exception(string.Format(Resources.ERROR_ENCRYPT_FILE_PLAIN_EMPTY, (int)ENERRORCODE.ErrorEncryptFilePlainEmpty));
+      if(string.IsNullOrEmpty(plainFile)) throw new Exception(string.Format(Resources.ERROR_ENCRYPT_FILE_PLAIN_EMPTY, (int)ENERRORCODE.ErrorEncryptFilePlainIsEmpty));
       if(!File.Exists(plainFile)) throw new Exception(string.Format(Resources.ERROR_ENCRYPT_FILE_PLAIN_NOTEXISTS, (int)ENERRORCODE.ErrorEncryptFilePlainNotExists, plainFile));
       long fileLength = new FileInfo(plainFile).Length;
       if(fileLength >= Encryptor.MAX_FILE_SIZE) throw new Exception(string.Format(Resources.ERROR_ENCRYPT_FILE_PLAIN_TOOLARGE, (int)ENERRORCODE.ErrorEncryptFilePlainTooLarge, plainFile, fileLength, Encryptor.MAX_FILE_SIZE));
-      if(string.IsNullOrEmpty(cipherFile)) throw new Exception(string.Format(Resources.ERROR_ENCRYPT_FILE_CIPHER_EMPTY, (int)ENERRORCODE.ErrorEncryptFileCipherEmpty));
+      if(string.IsNullOrEmpty(cipherFile)) throw new Exception(string.Format(Resources.ERROR_ENCRYPT_FILE_CIPHER_EMPTY, (int)ENERRORCODE.ErrorEncryptFileCipherIsEmpty));
 
       checkPassword(password, true);
 
@@ -133,7 +133,7 @@ namespace NoteCrypto
     /// <param name="password">Пароль.</param>
     /// <returns>Шифровка исходного текста.</returns>
     public static string EncryptNote(string note, string password) {
-      if(string.IsNullOrEmpty(note)) throw new Exception(string.Format(Resources.ERROR_ENCRYPT_NOTE_EMPTY, (int)ENERRORCODE.ErrorEncryptNoteEmpty));
+      if(string.IsNullOrEmpty(note)) throw new Exception(string.Format(Resources.ERROR_ENCRYPT_NOTE_EMPTY, (int)ENERRORCODE.ErrorEncryptNoteSourceIsEmpty));
             
       checkPassword(password, true);
       
@@ -215,7 +215,7 @@ namespace NoteCrypto
     /// <returns>Шифровка исходного текста.</returns>
     public static string Encrypt(string plaintext, SecureString password, Schema schemaVersion)
     {
-      if(string.IsNullOrEmpty(plaintext)) throw new Exception(string.Format(Resources.ERROR_ENCRYPT_PLAIN_EMPTY, (int)ENERRORCODE.ErrorEncryptPlainEmpty));
+      if(string.IsNullOrEmpty(plaintext)) throw new Exception(string.Format(Resources.ERROR_ENCRYPT_PLAIN_EMPTY, (int)ENERRORCODE.ErrorEncryptDataPlainIsEmpty));
 
       try
       {
@@ -318,7 +318,7 @@ namespace NoteCrypto
       string errMsg;
       if(plaintext == null || plaintext.Length == 0)
       {
-        errMsg = string.Format(Resources.ERROR_ENCRYPT_PLAIN_EMPTY, (int)ENERRORCODE.ErrorEncryptPlainEmpty);
+        errMsg = string.Format(Resources.ERROR_ENCRYPT_PLAIN_EMPTY, (int)ENERRORCODE.ErrorEncryptDataPlainIsEmpty);
         throw new Exception(errMsg);
       }
 
