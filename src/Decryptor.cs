@@ -120,7 +120,7 @@ namespace NoteCrypto
       try
       {
         MatchCollection matches = Regex.Matches(note, Resources.TOKEN);
-        if(matches.Count != 2)
+        if(matches.Count != 3)
           return (int)CHECKNOTERESULT.TOKENS_NOT_FOUND;
       }
       catch
@@ -143,7 +143,7 @@ namespace NoteCrypto
 
       try
       {
-        MatchCollection tokensCol = Regex.Matches(encryptedNote, Resources.SEPARATOR);
+        MatchCollection tokensCol = Regex.Matches(encryptedNote, Regex.Escape(Resources.SEPARATOR));
         if(tokensCol.Count != 3)
           throw new Exception(string.Format(Resources.ERROR_DECRYPT_NOTE_FORMAT, (int)DECERRORCODE.ErrorDecryptWrongFormat));
         hash = encryptedNote.Substring(tokensCol[0].Index + Resources.SEPARATOR.Length, tokensCol[1].Index - tokensCol[0].Index - Resources.SEPARATOR.Length);
@@ -169,7 +169,7 @@ namespace NoteCrypto
 
       checkPassword(password, false);
 
-      MatchCollection tokensCol = Regex.Matches(encryptedNote, Resources.SEPARATOR);
+      MatchCollection tokensCol = Regex.Matches(encryptedNote, Regex.Escape(Resources.SEPARATOR));
       if(tokensCol.Count != 3)
         throw new Exception(string.Format(Resources.ERROR_DECRYPT_NOTE_FORMAT, (int)DECERRORCODE.ErrorDecryptWrongFormat));
       //Получение шифровки
