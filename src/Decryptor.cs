@@ -55,7 +55,7 @@ namespace NoteCrypto
     /// <param name="password">Пароль.</param>
     public static void DecryptFile (string cipherFile, string password)
     {
-      if(Path.GetExtension(cipherFile).ToUpper() != Resources.EXT_CIPHER.ToUpper())
+      if(Path.GetExtension(cipherFile).ToUpper() != "." + Resources.EXT_CIPHER.ToUpper())
         throw new Exception(string.Format(Resources.ERROR_DECRYPT_FILE_CIPHER_WRONGEXT, (int)DECERRORCODE.ErrorDecryptFileCipherWrongExtension, Resources.EXT_CIPHER));
       string plainFile = GetPlainName(cipherFile);
       DecryptFile(cipherFile, plainFile, password, true);
