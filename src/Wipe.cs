@@ -24,9 +24,9 @@ namespace NoteCrypto
           //создаем буфер
           byte[] dummyBuffer = new byte[512];
           //создаем поток криптографических чисел
-          RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider();
+          using RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider();
           //открываем поток на запись
-          FileStream inputStream = new FileStream(filename, FileMode.Open);
+          using FileStream inputStream = new FileStream(filename, FileMode.Open);
           for(int currentPass = 0; currentPass < timesToWrite; currentPass++)
           {
             inputStream.Position = 0;
@@ -57,7 +57,8 @@ namespace NoteCrypto
       }
       catch
       {
-
+        //ошибка передается вызывающему: файл мог остаться не удаленным
+        throw;
       }
     }
   }

@@ -62,6 +62,8 @@ namespace NoteCrypto.Tests
 
       using(FileStream stream = File.Create(plain)) stream.SetLength(50 * 1024 * 1024);
       Assert.Equal("Размер 52428800 файла " + plain + " превышает максимально допустимый 52428800.", Assert.Throws<Exception>(() => Encryptor.EncryptFile(plain, Password)).Message);
+      using(FileStream locked = new FileStream(plain, FileMode.Open, FileAccess.Read, FileShare.None))
+        Assert.Throws<IOException>(() => Wipe.WipeFile(plain, 1));
     }
   }
 }
