@@ -305,7 +305,7 @@ namespace NoteCrypto
       }
       catch(Exception ex)
       {
-        throw new Exception(string.Format(Resources.ERROR_DECRYPT_COMMON, ENERRORCODE.ErrorEncryptCommon, ex.Message));
+        throw new Exception(string.Format(Resources.ERROR_DECRYPT_COMMON, (int)DECERRORCODE.ErrorDecryptCommon, ex.Message));
       }
     }
     /// <summary>
@@ -317,11 +317,11 @@ namespace NoteCrypto
     /// <returns>Расшифровка.</returns>
     private static byte[] decryptAesCbcPkcs7 (byte[] encrypted, byte[] key, byte[] iv)
     {
-      Aes aes = Aes.Create();
+      using Aes aes = Aes.Create();
       aes.Mode = CipherMode.CBC;
       aes.Padding = PaddingMode.PKCS7;
 
-      ICryptoTransform decryptor = aes.CreateDecryptor(key, iv);
+      using ICryptoTransform decryptor = aes.CreateDecryptor(key, iv);
 
       byte[] plain = decryptor.TransformFinalBlock(encrypted, 0, encrypted.Length);
 

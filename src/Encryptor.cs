@@ -367,11 +367,11 @@ namespace NoteCrypto
     /// <returns>Шифровка.</returns>
     private static byte[] encryptAesCbcPkcs7 (byte[] plain, byte[] key, byte[] iv)
     {
-      Aes aes = Aes.Create();
+      using Aes aes = Aes.Create();
       aes.Mode = CipherMode.CBC;
       aes.Padding = PaddingMode.PKCS7;
 
-      ICryptoTransform encryptor = aes.CreateEncryptor(key, iv);
+      using ICryptoTransform encryptor = aes.CreateEncryptor(key, iv);
 
       byte[] encrypted = encryptor.TransformFinalBlock(plain, 0, plain.Length);
 
@@ -387,7 +387,7 @@ namespace NoteCrypto
     private static byte[] generateRandomBytes(int length)
     {
       byte[] bytes = new byte[length];
-      RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider();
+      using RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider();
       rng.GetBytes(bytes);
       return bytes;
     }
