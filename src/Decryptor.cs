@@ -337,7 +337,7 @@ namespace NoteCrypto
       int pos = 0;
 
       // Выделение параметров шифрования
-      CryptorParameters pars = new CryptorParameters((Schema)(short)cipherlist[0]);
+      CryptorParameters pars = new CryptorParameters((Schema)cipherlist[0]);
       pars.Schema = cipherlist.GetRange(0, 1).ToArray();
       pos++;
       pars.Opts = cipherlist.GetRange(1, 1).ToArray();

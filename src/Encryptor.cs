@@ -328,8 +328,8 @@ namespace NoteCrypto
       {
         // Генерация параметров шифрования
         CryptorParameters pars = new CryptorParameters(schemaVersion);
-        pars.Schema = new[] { (byte)(short)schemaVersion };
-        pars.Opts = new[] { (byte)(short)pars.Options };
+        pars.Schema = new[] { (byte)schemaVersion };
+        pars.Opts = new[] { (byte)pars.Options };
         pars.Salt = generateRandomBytes(8);
         pars.HmacSalt = generateRandomBytes(8);
         pars.Iv = generateRandomBytes(16);
