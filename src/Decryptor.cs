@@ -163,8 +163,6 @@ namespace NoteCrypto
     /// <returns>Исходная заметка.</returns>
     public static string DecryptNote(string encryptedNote, string password)
     {
-      string plain;
-
       if(string.IsNullOrEmpty(encryptedNote)) throw new Exception(string.Format(Resources.ERROR_DECRYPT_NOTE_EMPTY, (int)DECERRORCODE.ErrorDecryptNoteIsEmpty));
 
       checkPassword(password, false);
@@ -175,8 +173,7 @@ namespace NoteCrypto
       //Получение шифровки
       string cipher = encryptedNote.Substring(tokensCol[1].Index + Resources.SEPARATOR.Length, tokensCol[2].Index - tokensCol[1].Index - Resources.SEPARATOR.Length);
 
-      plain = Decryptor.Decrypt(cipher, password);
-      return plain;
+      return Decryptor.Decrypt(cipher, password);
     }
     /// <summary>
     /// Расшифровка заметки с усиленным паролем.
@@ -186,11 +183,7 @@ namespace NoteCrypto
     /// <returns>Исходная заметка.</returns>
     public static string DecryptNote(string encryptedNote, SecureString password)
     {
-      string plain;
-
-      plain = DecryptNote(encryptedNote, password.ToUnsecureString());
-
-      return plain;
+      return DecryptNote(encryptedNote, password.ToUnsecureString());
     }
 
     /// <summary>

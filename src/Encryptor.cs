@@ -315,11 +315,9 @@ namespace NoteCrypto
     /// <returns>Шифровка исходных данных.</returns>
     private static byte[] internalEncrypt(byte[] plaintext, string password, Schema schemaVersion)
     {
-      string errMsg;
       if(plaintext == null || plaintext.Length == 0)
       {
-        errMsg = string.Format(Resources.ERROR_ENCRYPT_PLAIN_EMPTY, (int)ENERRORCODE.ErrorEncryptDataPlainIsEmpty);
-        throw new Exception(errMsg);
+        throw new Exception(string.Format(Resources.ERROR_ENCRYPT_PLAIN_EMPTY, (int)ENERRORCODE.ErrorEncryptDataPlainIsEmpty));
       }
 
       checkPassword(password, true);
