@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Security;
 using System.Security.Cryptography;
@@ -325,7 +326,7 @@ namespace NoteCrypto
 
     private static CryptorParameters unpackCipher (byte[] cipher)
     {
-      System.Collections.Generic.List<byte> cipherlist = new System.Collections.Generic.List<byte>();
+      List<byte> cipherlist = new List<byte>();
       cipherlist.AddRange(cipher);
       int pos = 0;
 
